@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -11,9 +12,11 @@ namespace VALRELIO.Org.CommonlyUsedUser.Tests
         private const string Xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
 
         [Fact]
-        public void AddGroupStoresTheGroupAfterAllRows()
+        public void AddGroupStoresTheGroupAfterThatUsersGroupsInThatApp()
         {
-            Groups.AddGroup(7, "chat", "Team", 0, 1);
+            Groups.AddGroup(7, "mail", "Team", 0, 1);
+            Groups.AddGroup(42, "chat", "Team", 0, 1);
+            Groups.AddGroup(42, "mail", "Team", 0, 1);
             int groupId = Groups.AddGroup(42, "mail", "Friends", 3, 1);
 
             var group = Groups.GetEntity(groupId);
@@ -56,6 +59,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Tests
             Groups.ModGroup(groupId, "Friends", 0, 4);
 
             Assert.Equal(4, Groups.GetGroupSortNo(groupId));
+            Assert.Throws<Exception>(() => Groups.GetGroupSortNo(groupId + 1));
         }
 
         [Fact]
@@ -86,6 +90,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Tests
 
             Assert.Equal(1, Members.DelGroupUser(groupId, 3, 1));
             Assert.Null(Members.GetEntity(id));
+            Assert.Throws<Exception>(() => Members.DelGroupUser(groupId + 1, 3, 1));
         }
 
         [Fact]

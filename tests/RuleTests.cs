@@ -90,7 +90,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Tests
 
             Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?><GINFO  AppID=\"mail\">"
                 + "<GROUP ID=\"" + first + "\" ParentID=\"0\" NodeType=\"1\"  Name=\"A&amp;&quot;B\" Order =\"1\" ></GROUP>"
-                + "<GROUP ID=\"" + last + "\" ParentID=\"" + first + "\" NodeType=\"2\"  Name=\"Team\" Order =\"4\" ></GROUP></GINFO>",
+                + "<GROUP ID=\"" + last + "\" ParentID=\"" + first + "\" NodeType=\"2\"  Name=\"Team\" Order =\"2\" ></GROUP></GINFO>",
                 Groups.GetGroupInfo(42, "mail"));
             Assert.Equal("", Groups.GetGroupInfo(8, "mail"));
         }

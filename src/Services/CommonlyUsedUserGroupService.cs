@@ -43,6 +43,10 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
             // from whatever is stored for groupId.
             CommonlyUsedUserGroup group = new CommonlyUsedUserGroup();
             group = GetEntity(groupId);
+            if (group == null)
+            {
+                throw (new Exception("分组Id不存在！"));
+            }
             return group.DispOrder;
 		}
 		/// <summary>
@@ -58,9 +62,11 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
 		[Generated]
 		protected override int AddGroup(long userId, string appId, string groupName, long parentId, long nodeType)
 		{
-            // No filter is set, so the count covers every group row the query returns, and the new
-            // group goes after all of them. With 4 rows the new group gets DispOrder 5.
+            // The count covers this user's groups in this app, and the new group goes after all of
+            // them. With 4 such rows the new group gets DispOrder 5.
             Criteria cri = new Criteria();
+            Filter filter = Filter.Equal("UserId", userId) & Filter.Equal("AppId", appId);
+            cri.SetFilter(filter);
             IList<CommonlyUsedUserGroup> list = GetEntityList(cri);
             long orderNo= list.Count + 1;
              

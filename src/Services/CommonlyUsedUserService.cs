@@ -141,6 +141,10 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
             ICommonlyUsedUserGroupService groupSer = ServiceFactory.GetService<ICommonlyUsedUserGroupService>();
             CommonlyUsedUserGroup entity = null;
             entity = groupSer.GetEntity(groupId);
+            if (entity == null)
+            {
+                throw (new Exception("分组ID不存在！"));
+            }
             UpdateUserChange(entity);
             return 1;
 		}
