@@ -11,7 +11,6 @@ using VALRELIO.Org.CommonlyUsedUser.Entities;
 using VALRELIO.Runtime.Metadata.Common;
 using VALRELIO.Runtime.Metadata.Entity;
 using VALRELIO.Runtime.Metadata.Service;
-using VALRELIO.Runtime.DataService;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.Biz.Query; 
 using System.Text;
