@@ -38,7 +38,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Entities {
         {}
 
         public CommonlyUsedUser()
-            : base("VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUser")
+            : base(METADATA_NAME)
         {}
 
         public const string METADATA_NAME = "VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUser";
@@ -131,7 +131,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Entities {
         {}
 
         public CommonlyUsedUserChange()
-            : base("VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUserChange")
+            : base(METADATA_NAME)
         {}
 
         public const string METADATA_NAME = "VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUserChange";
@@ -222,7 +222,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Entities {
         {}
 
         public CommonlyUsedUserGroup()
-            : base("VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUserGroup")
+            : base(METADATA_NAME)
         {}
 
         public const string METADATA_NAME = "VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUserGroup";
@@ -329,7 +329,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Entities {
         {}
 
         public CommonlyUsedUserGroupChange()
-            : base("VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUserGroupChange")
+            : base(METADATA_NAME)
         {}
 
         public const string METADATA_NAME = "VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUserGroupChange";

@@ -17,7 +17,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
     public abstract class AbstractCommonlyUsedUserService : BaseEntityService<long, VALRELIO.Org.CommonlyUsedUser.Entities.CommonlyUsedUser>, ICommonlyUsedUserService
     {
         /// <summary>
-        /// METADATA_NAME holds the same entity name that the concrete service's parameterless
+        /// METADATA_NAME is the entity name that the concrete service's parameterless
         /// constructor passes to the base.
         /// </summary>
         protected const string METADATA_NAME = "VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUser"; 

@@ -327,7 +327,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
 		}
 
         protected CommonlyUsedUserGroupService()
-            : base("VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUserGroup")
+            : base(METADATA_NAME)
         {
         }
 

@@ -290,7 +290,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
         }
 
         protected CommonlyUsedUserService()
-            : base("VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUser")
+            : base(METADATA_NAME)
         {
         }
 

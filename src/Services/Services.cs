@@ -50,7 +50,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
 	{
 
         public CommonlyUsedUserChangeService()
-            : base("VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUserChange")
+            : base(METADATA_NAME)
         { }
 
 		protected CommonlyUsedUserChangeService(string entityName):base(entityName)
@@ -126,7 +126,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
 		: AbstractCommonlyUsedUserGroupChangeService
 	{
         public CommonlyUsedUserGroupChangeService()
-            : base("VALRELIO.Org.CommonlyUsedUser.CommonlyUsedUserGroupChange")
+            : base(METADATA_NAME)
         { }
 
 		protected CommonlyUsedUserGroupChangeService(string entityName):base(entityName)
