@@ -39,10 +39,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
 		[Generated]
 		protected override long GetGroupSortNo(long groupId)
 		{
-            // GetEntity's result replaces the new instance straight away, so DispOrder is read
-            // from whatever is stored for groupId.
-            CommonlyUsedUserGroup group = new CommonlyUsedUserGroup();
-            group = GetEntity(groupId);
+            CommonlyUsedUserGroup group = GetEntity(groupId);
             if (group == null)
             {
                 throw (new Exception("分组Id不存在！"));
@@ -133,7 +130,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
             }
             if (groupChange.Count > 0)
             {
-                group2.ChgId = chgId.ToInteger() + 1;
+                group2.ChgId = chgId + 1;
                 group2.AppId = group.AppId;
                 group2.UserId = group.UserId;
                 // Copying the existing ID makes UpdateEntity overwrite that counter row instead of
@@ -163,8 +160,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
 		protected override int ModGroup(long groupId, string groupName, long parentId, long dispOrder)
 		{
             // The group must already exist; a missing id throws before any field is changed.
-            CommonlyUsedUserGroup currentEntity = new CommonlyUsedUserGroup();
-            currentEntity = GetEntity(groupId);
+            CommonlyUsedUserGroup currentEntity = GetEntity(groupId);
             if (currentEntity == null)
             {
                 throw (new Exception("分组Id不存在！"));
@@ -200,8 +196,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
 		[Generated]
 		protected override int DelGroup(long groupId)
 		{
-            CommonlyUsedUserGroup currentEntity = new CommonlyUsedUserGroup();
-            currentEntity = GetEntity(groupId);
+            CommonlyUsedUserGroup currentEntity = GetEntity(groupId);
             if (currentEntity == null)
             {
                 throw (new Exception("常用分组Id不存在！"));
@@ -247,7 +242,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
             }
             if (groupChange.Count > 0)
             {
-                group2.ChgId = chgId.ToInteger() + 1;
+                group2.ChgId = chgId + 1;
                 group2.AppId = group.AppId;
                 group2.UserId = group.UserId;
                 group2.ID = groupChange[0].ID;

@@ -48,8 +48,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
             ICommonlyUsedUserGroupService groupSer = ServiceFactory.GetService<ICommonlyUsedUserGroupService>();
             // The group has to exist first, because its UserId and AppId select which change
             // counter is bumped.
-            CommonlyUsedUserGroup entity = null;
-            entity = groupSer.GetEntity(groupId);
+            CommonlyUsedUserGroup entity = groupSer.GetEntity(groupId);
             if (entity == null)
             {
                 throw (new Exception("分组ID不存在！"));
@@ -103,7 +102,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
             }
             if (groupChange.Count > 0)
             {
-                group2.ChgId = chgId.ToInteger() + 1;
+                group2.ChgId = chgId + 1;
                 group2.AppId = group.AppId;
                 group2.UserId = group.UserId;
                 group2.ID = groupChange[0].ID;
@@ -138,8 +137,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
             this.DeleteEntityByFilter(cri.Filter);
             //修改change表
             ICommonlyUsedUserGroupService groupSer = ServiceFactory.GetService<ICommonlyUsedUserGroupService>();
-            CommonlyUsedUserGroup entity = null;
-            entity = groupSer.GetEntity(groupId);
+            CommonlyUsedUserGroup entity = groupSer.GetEntity(groupId);
             if (entity == null)
             {
                 throw (new Exception("分组ID不存在！"));
@@ -204,7 +202,6 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
                 string strGroup;
                 foreach (CommonlyUsedUserGroup group in list)
                 {
-                    strGroup = "";
                     strGroup = GetOrgCuuUserPlatFormByGroupId(group.GroupId);
                     if (!string.IsNullOrEmpty(strGroup))
                     {
