@@ -115,36 +115,36 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
         public void UpdateGroupChange(CommonlyUsedUserGroup group)
         {
             ICommonlyUsedUserGroupChangeService ser = ServiceFactory.GetService<ICommonlyUsedUserGroupChangeService>();
-            CommonlyUsedUserGroupChange group2 = new CommonlyUsedUserGroupChange();
-            Criteria cri2 = new Criteria();
-            Filter filter2 = Filter.Equal("UserId", group.UserId) & Filter.Equal("AppId", group.AppId);
-            cri2.SetFilter(filter2);
+            CommonlyUsedUserGroupChange change = new CommonlyUsedUserGroupChange();
+            Criteria cri = new Criteria();
+            Filter filter = Filter.Equal("UserId", group.UserId) & Filter.Equal("AppId", group.AppId);
+            cri.SetFilter(filter);
             //先根据userID和appId查询Change表 ，然后将查出值的CHgid，加1之后，更新到Change表中
-            IList<CommonlyUsedUserGroupChange> groupChange = ser.GetEntityList(cri2);
+            IList<CommonlyUsedUserGroupChange> changes = ser.GetEntityList(cri);
             int chgId = 0;
-            if (groupChange.Count > 0)
+            if (changes.Count > 0)
             {
                 // Only the first matching row is read. Convert.ToInt32 throws if the stored value
                 // is outside the int range.
-                chgId = Convert.ToInt32(groupChange[0].ChgId);
+                chgId = Convert.ToInt32(changes[0].ChgId);
             }
-            if (groupChange.Count > 0)
+            if (changes.Count > 0)
             {
-                group2.ChgId = chgId + 1;
-                group2.AppId = group.AppId;
-                group2.UserId = group.UserId;
+                change.ChgId = chgId + 1;
+                change.AppId = group.AppId;
+                change.UserId = group.UserId;
                 // Copying the existing ID makes UpdateEntity overwrite that counter row instead of
                 // adding a second one for the pair.
-                group2.ID = groupChange[0].ID;
-                ser.UpdateEntity(group2);  //修改change表
+                change.ID = changes[0].ID;
+                ser.UpdateEntity(change);  //修改change表
                
             }
             else
             {
-                group2.UserId = group.UserId;
-                group2.ChgId = 0;
-                group2.AppId = group.AppId;
-                ser.InsertEntity(group2);
+                change.UserId = group.UserId;
+                change.ChgId = 0;
+                change.AppId = group.AppId;
+                ser.InsertEntity(change);
             }
         }
 		/// <summary>
@@ -229,32 +229,32 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
         public void UpdateUserChange(CommonlyUsedUserGroup group)
         {
             ICommonlyUsedUserChangeService ser = ServiceFactory.GetService<ICommonlyUsedUserChangeService>();
-            CommonlyUsedUserChange group2 = new CommonlyUsedUserChange();
-            Criteria cri2 = new Criteria();
-            Filter filter2 = Filter.Equal("UserId", group.UserId) & Filter.Equal("AppId", group.AppId);
-            cri2.SetFilter(filter2);
+            CommonlyUsedUserChange change = new CommonlyUsedUserChange();
+            Criteria cri = new Criteria();
+            Filter filter = Filter.Equal("UserId", group.UserId) & Filter.Equal("AppId", group.AppId);
+            cri.SetFilter(filter);
             //先根据userID和appId查询Change表 ，然后将查出值的CHgid，加1之后，更新到Change表中
-            IList<CommonlyUsedUserChange> groupChange = ser.GetEntityList(cri2);
+            IList<CommonlyUsedUserChange> changes = ser.GetEntityList(cri);
             int chgId = 0;
-            if (groupChange.Count > 0)
+            if (changes.Count > 0)
             {
-                chgId = Convert.ToInt32(groupChange[0].ChgId);
+                chgId = Convert.ToInt32(changes[0].ChgId);
             }
-            if (groupChange.Count > 0)
+            if (changes.Count > 0)
             {
-                group2.ChgId = chgId + 1;
-                group2.AppId = group.AppId;
-                group2.UserId = group.UserId;
-                group2.ID = groupChange[0].ID;
-                ser.UpdateEntity(group2);  //修改change表
+                change.ChgId = chgId + 1;
+                change.AppId = group.AppId;
+                change.UserId = group.UserId;
+                change.ID = changes[0].ID;
+                ser.UpdateEntity(change);  //修改change表
 
             }
             else
             {
-                group2.UserId = group.UserId;
-                group2.ChgId = 0;
-                group2.AppId = group.AppId;
-                ser.InsertEntity(group2);
+                change.UserId = group.UserId;
+                change.ChgId = 0;
+                change.AppId = group.AppId;
+                ser.InsertEntity(change);
             }
         }
 
@@ -287,11 +287,11 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
                 // Escape is applied to the text values appId and GroupName. The numeric attributes
                 // cannot hold XML-special characters.
                 sb.Append("<GINFO  AppID=\"" + System.Security.SecurityElement.Escape(appId) + "\">");
-                foreach (CommonlyUsedUserGroup smgroup in list)
+                foreach (CommonlyUsedUserGroup group in list)
                 {
-                    sb.Append("<GROUP ID=\"" + smgroup.GroupId + "\" ParentID=\"" + smgroup.ParentId +
-                                    "\" NodeType=\"" + smgroup.NodeType + "\"  Name=\"" + System.Security.SecurityElement.Escape(smgroup.GroupName) +
-                                    "\" Order =\"" + smgroup.DispOrder + "\" ></GROUP>");
+                    sb.Append("<GROUP ID=\"" + group.GroupId + "\" ParentID=\"" + group.ParentId +
+                                    "\" NodeType=\"" + group.NodeType + "\"  Name=\"" + System.Security.SecurityElement.Escape(group.GroupName) +
+                                    "\" Order =\"" + group.DispOrder + "\" ></GROUP>");
                 }
                 sb.Append("</GINFO>");
             }

@@ -61,7 +61,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
             cri.SetFilter(filter);
             this.DeleteEntityByFilter(cri.Filter);
             #endregion
-            CommonlyUsedUser entity1 = new CommonlyUsedUser();
+            CommonlyUsedUser user = new CommonlyUsedUser();
             if (string.IsNullOrEmpty(userId.ToString()))
             {
                 throw (new Exception("用户ID不能为空！"));
@@ -70,10 +70,10 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
             {
                 throw (new Exception("平台ID不能为空！"));
             }
-            entity1.UserId = userId;
-            entity1.GroupId = groupId;
-            entity1.PlatForm = platForm;
-            long id = InsertEntity(entity1);
+            user.UserId = userId;
+            user.GroupId = groupId;
+            user.PlatForm = platForm;
+            long id = InsertEntity(user);
 
             //在用户插入成功的情况下，往change表添加数据
             UpdateUserChange(entity);
@@ -89,32 +89,32 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
         public void UpdateUserChange(CommonlyUsedUserGroup group)
         {
             ICommonlyUsedUserChangeService ser = ServiceFactory.GetService<ICommonlyUsedUserChangeService>();
-            CommonlyUsedUserChange group2 = new CommonlyUsedUserChange();
-            Criteria cri2 = new Criteria();
-            Filter filter2 = Filter.Equal("UserId", group.UserId) & Filter.Equal("AppId", group.AppId);
-            cri2.SetFilter(filter2);
+            CommonlyUsedUserChange change = new CommonlyUsedUserChange();
+            Criteria cri = new Criteria();
+            Filter filter = Filter.Equal("UserId", group.UserId) & Filter.Equal("AppId", group.AppId);
+            cri.SetFilter(filter);
             //先根据userID和appId查询Change表 ，然后将查出值的CHgid，加1之后，更新到Change表中
-            IList<CommonlyUsedUserChange> groupChange = ser.GetEntityList(cri2);
+            IList<CommonlyUsedUserChange> changes = ser.GetEntityList(cri);
             int chgId = 0;
-            if (groupChange.Count > 0)
+            if (changes.Count > 0)
             {
-                chgId = Convert.ToInt32(groupChange[0].ChgId);
+                chgId = Convert.ToInt32(changes[0].ChgId);
             }
-            if (groupChange.Count > 0)
+            if (changes.Count > 0)
             {
-                group2.ChgId = chgId + 1;
-                group2.AppId = group.AppId;
-                group2.UserId = group.UserId;
-                group2.ID = groupChange[0].ID;
-                ser.UpdateEntity(group2);  //修改change表
+                change.ChgId = chgId + 1;
+                change.AppId = group.AppId;
+                change.UserId = group.UserId;
+                change.ID = changes[0].ID;
+                ser.UpdateEntity(change);  //修改change表
 
             }
             else
             {
-                group2.UserId = group.UserId;
-                group2.ChgId = 0;
-                group2.AppId = group.AppId;
-                ser.InsertEntity(group2);
+                change.UserId = group.UserId;
+                change.ChgId = 0;
+                change.AppId = group.AppId;
+                ser.InsertEntity(change);
             }
         }
 
@@ -241,16 +241,16 @@ namespace VALRELIO.Org.CommonlyUsedUser.Services
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     flag++;
-                    IList<CommonlyUsedUser> list1 = null;
+                    IList<CommonlyUsedUser> users = null;
                     // The platform column is parsed through its text. A value that is not numeric
                     // throws a FormatException.
                     long platForm = Convert.ToInt64(dr["F_PLAT_FORM"].ToString());
                     Criteria cri = new Criteria();
                     Filter filter = Filter.Equal("GroupId", groupId) & Filter.Equal("PlatForm", platForm);
                     cri.SetFilter(filter);
-                    list1 = GetEntityList(cri);
+                    users = GetEntityList(cri);
                     string userIds ="";
-                    foreach (CommonlyUsedUser user in list1)
+                    foreach (CommonlyUsedUser user in users)
                     {
                         // Ids are joined with a trailing comma that is trimmed below. For example,
                         // "3,5," becomes "3,5".
